@@ -44,14 +44,9 @@ namespace ElviLin
             return Color.FromRgb(mixedRed, mixedGreen, mixedBlue);
         }
 
-        /// <summary>
-        /// The value from getRGB is shifted right once before blue is taken, so each channel is
-        /// read one byte higher than it was packed.
-        /// </summary>
         public static Color GetColor(int i)
         {
             int rgb = ColorExtension.getRGB(i);
-            rgb >>= 8;
             byte blue = (byte)rgb;
             rgb >>= 8;
             byte green = (byte)rgb;
