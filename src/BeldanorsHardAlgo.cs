@@ -57,8 +57,8 @@ namespace ElviLin
         }
 
         /// <summary>
-        /// Rows must be square; each edge adds a term "(a v b)", both directions included for a
-        /// symmetric matrix.
+        /// Rows must be square; each edge adds a term "(a#b)", both directions included for a
+        /// symmetric matrix. The separator '#' lies below '*', so no vertex or set name equals it.
         /// </summary>
         public BeldanorsHardAlgo(bool[][] map)
         {
@@ -78,7 +78,7 @@ namespace ElviLin
                     {
                         if (map[i][j] && i != j)
                         {
-                            this.adjacencyEquation = this.adjacencyEquation + "(" + (char)(i + 42) + "v" + (char)(j + 42) + ")";
+                            this.adjacencyEquation = this.adjacencyEquation + "(" + (char)(i + 42) + "#" + (char)(j + 42) + ")";
                             keke = true;
                         }
                     }
@@ -127,8 +127,8 @@ namespace ElviLin
                 {
                     //generate cut sets equals to a*b
                     List<string> cutsetofcuts = new List<string>();
-                    string[] outCutA = matches[0].Value.TrimEnd(')').TrimStart('(').Split('v');
-                    string[] outCutB = matches[1].Value.TrimEnd(')').TrimStart('(').Split('v');
+                    string[] outCutA = matches[0].Value.TrimEnd(')').TrimStart('(').Split('#');
+                    string[] outCutB = matches[1].Value.TrimEnd(')').TrimStart('(').Split('#');
                     for (int i = 0; i < outCutA.Length; i++)
                     {
                         for (int j = 0; j < outCutB.Length; j++)
@@ -169,7 +169,7 @@ namespace ElviLin
                         }
                     }
                     str = str.Remove(0, matches[0].Value.Length + matches[1].Value.Length);
-                    string simplifiedbraces = "(" + string.Join("v", cutsetofcuts) + ")";
+                    string simplifiedbraces = "(" + string.Join("#", cutsetofcuts) + ")";
                     str = str.Insert(0, simplifiedbraces);
                     prev = str;
                 }
@@ -184,7 +184,7 @@ namespace ElviLin
         {
             checked
             {
-                string[] setsOfIntersected = constancyEquation.TrimEnd(')').TrimStart('(').Split('v');
+                string[] setsOfIntersected = constancyEquation.TrimEnd(')').TrimStart('(').Split('#');
                 char[][] outputarray = new char[setsOfIntersected.Length][];
 
                 for (int i = 0; i < setsOfIntersected.Length; i++)
@@ -211,9 +211,9 @@ namespace ElviLin
                     for (int j = 0; j < sets.Length; j++)
                     {
                         if (sets[j].Contains(nodes[i]))
-                            str += (char)('*' + j) + "v";
+                            str += (char)('*' + j) + "#";
                     }
-                    str = str.TrimEnd('v');
+                    str = str.TrimEnd('#');
                     str += ")";
                 }
                 return str;
@@ -227,7 +227,7 @@ namespace ElviLin
         private static char[][] GetAnyMinimalSet(char[][] sets, string colorcondition)
         {
             string prev = SimplifyEquation(colorcondition);
-            string[] outCut = prev.TrimEnd(')').TrimStart('(').Split('v');
+            string[] outCut = prev.TrimEnd(')').TrimStart('(').Split('#');
             checked
             {
                 int minLen = outCut.Min(x => x.Length);

@@ -70,7 +70,7 @@ namespace ElviLin
                 // CurrentFolder keeps the full file path, not only the folder.
                 CurrentFolder = saveFileDialog.FileName;
 
-                using (var sr = new BinaryReader(File.Open(CurrentFolder, FileMode.Open)))
+                using (var sr = new BinaryReader(File.Open(CurrentFolder, FileMode.Open, FileAccess.Read, FileShare.Read)))
                 {
                     System.Console.WriteLine(CurrentFolder);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();

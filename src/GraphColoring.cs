@@ -15,8 +15,8 @@ namespace ElviLin
         private int colorsNum;
 
         /// <summary>
-        /// Copies the matrix because GetColors ORs rows together and would otherwise change the
-        /// caller's graph.
+        /// Copies the matrix; GetColors ORs rows into a copy of each group's first row, so neither
+        /// graph changes.
         /// </summary>
         public GraphColoring(bool[][] graph)
         {
@@ -25,7 +25,7 @@ namespace ElviLin
             for (int i = 0; i < len; i++)
             {
                 this.graph[i] = new bool[len];
-                for (int j = 0; j < len; j++)
+                for (int j = i + 1; j < len; j++)
                     this.graph[i][j] = graph[i][j];
             }
             colorsNum = 0;
@@ -53,14 +53,14 @@ namespace ElviLin
                 {
                     List<int> colorGroup = new List<int>();
                     colorGroup.Add(i);
+                    bool[] row = (bool[])graph[i].Clone();
                     // A vertex joins the group only if it is not adjacent to any earlier member,
-                    // since each member's row is merged into row i.
-                    for (int j = 0; j < len; j++)
+                    // since each member's row is merged into a copy of row i.
+                    for (int j = i + 1; j < len; j++)
                     {
-                        // The diagonal must be true, or vertex i would add itself a second time.
-                        if (!graph[i][j] && !sumed[j])
+                        if (!row[j] && !sumed[j])
                         {
-                            Sum(graph[i], graph[j]);
+                            Sum(row, graph[j]);
                             sumed[j] = true;
                             colorGroup.Add(j);
                         }

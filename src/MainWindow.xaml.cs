@@ -281,11 +281,11 @@ namespace ElviLin
         private void UpdateLines(Node nod)
         {
             // All edges of the node are removed first so they are not duplicated, then one is
-            // drawn to each neighbour in its matrix row.
+            // drawn to each neighbour in its matrix row, skipping the diagonal.
             this.RemoveLinesOfAnode(nod);
             for (int i = 0; i < this.graph.Length; i++)
             {
-                if (this.graph[nod.GraphIndex][i])
+                if (i != nod.GraphIndex && this.graph[nod.GraphIndex][i])
                 {
                     this.fpoint = nod.NearestOnCircle(this.nodes[i].Center);
                     this.spoint = this.nodes[i].NearestOnCircle(nod.Center);
@@ -658,10 +658,12 @@ namespace ElviLin
             }
 
             this.CreateAllLines();
-            // The colouring is recomputed so intcolors matches the current algorithm choice. Node
-            // fills still come from the colours stored in the file, and the result flag is
-            // ignored.
-            this.AlgoInvoke();
+            // A stored colouring is kept, so its groups match the stored colours and node fills.
+            // Only a file without one gets the current algorithm's, and the result flag is ignored.
+            if (this.intcolors == null)
+            {
+                this.AlgoInvoke();
+            }
         }
 
 

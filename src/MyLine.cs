@@ -97,7 +97,7 @@ namespace ElviLin
             double maxDist = Math.Max(res.Distance(firstPoint), res.Distance(secondPoint));
             double dist2points = firstPoint.Distance(secondPoint);
             if (maxDist > dist2points)
-                return Math.Min(dist1, dist2);
+                return Math.Sqrt(Math.Min(dist1, dist2));
             else
                 return dist;
         }

@@ -42,6 +42,13 @@ namespace ElviLin.Tests
             AssertProperColoring(graph, groups);
             Assert.Equal(3, groups.Length);
             Assert.Equal(before, SomeMethods.DisplayMatrix(graph));
+
+            GraphColoring coloring = new GraphColoring(graph);
+            Assert.Equal(SomeMethods.DisplayMatrix(coloring.GetColors()), SomeMethods.DisplayMatrix(coloring.GetColors()));
+
+            for (int i = 0; i < graph.Length; i++)
+                graph[i][i] = false;
+            AssertProperColoring(graph, new GraphColoring(graph).GetColors());
         }
 
         [Fact]
@@ -52,6 +59,12 @@ namespace ElviLin.Tests
             int[][] groups = new BeldanorsHardAlgo(graph).GetColors();
 
             AssertProperColoring(graph, groups);
+            Assert.Equal(2, groups.Length);
+
+            // Vertex 76 is the 77th character from '*', the letter 'v'.
+            bool[][] large = Graph(77, new[] { 0, 76 });
+            groups = new BeldanorsHardAlgo(large).GetColors();
+            AssertProperColoring(large, groups);
             Assert.Equal(2, groups.Length);
         }
 
