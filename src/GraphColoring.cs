@@ -25,7 +25,7 @@ namespace ElviLin
             for (int i = 0; i < len; i++)
             {
                 this.graph[i] = new bool[len];
-                for (int j = i + 1; j < len; j++)
+                for (int j = 0; j < len; j++)
                     this.graph[i][j] = graph[i][j];
             }
             colorsNum = 0;
