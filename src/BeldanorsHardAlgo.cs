@@ -7,7 +7,7 @@ namespace ElviLin
 {
     /// <summary>
     /// Exact colouring that rewrites adjacency as a product of sums and multiplies it out; vertex i
-    /// is the character i + 42, starting at '*'.
+    /// is the character '*' + i.
     /// </summary>
     public class BeldanorsHardAlgo
     {
@@ -72,19 +72,19 @@ namespace ElviLin
                 {
                     // The checked block throws OverflowException only if the index leaves the char
                     // range.
-                    this.nodes[i] = (char)(i + 42);
-                    bool keke = false;
+                    this.nodes[i] = (char)('*' + i);
+                    bool hasEdge = false;
                     for (int j = 0; j < map[i].Length; j++)
                     {
                         if (map[i][j] && i != j)
                         {
-                            this.adjacencyEquation = this.adjacencyEquation + "(" + (char)(i + 42) + "#" + (char)(j + 42) + ")";
-                            keke = true;
+                            this.adjacencyEquation = this.adjacencyEquation + "(" + (char)('*' + i) + "#" + (char)('*' + j) + ")";
+                            hasEdge = true;
                         }
                     }
-                    if (!keke)
+                    if (!hasEdge)
                     {
-                        unconnectedNodes.Add((char)(i + 42));
+                        unconnectedNodes.Add((char)('*' + i));
                     }
                 }
 
@@ -118,7 +118,6 @@ namespace ElviLin
         /// </summary>
         private static string SimplifyEquation(string str)
         {
-            string prev = str;
             Regex reg = new Regex(@"\([^\)]*\)");
             MatchCollection matches;
             checked
@@ -171,10 +170,9 @@ namespace ElviLin
                     str = str.Remove(0, matches[0].Value.Length + matches[1].Value.Length);
                     string simplifiedbraces = "(" + string.Join("#", cutsetofcuts) + ")";
                     str = str.Insert(0, simplifiedbraces);
-                    prev = str;
                 }
             }
-            return prev;
+            return str;
         }
 
         /// <summary>
@@ -189,8 +187,7 @@ namespace ElviLin
 
                 for (int i = 0; i < setsOfIntersected.Length; i++)
                 {
-                    IEnumerable<char> query = nodes.Except(setsOfIntersected[i]);
-                    outputarray[i] = query.ToArray();
+                    outputarray[i] = nodes.Except(setsOfIntersected[i]).ToArray();
                 }
                 return outputarray;
             }
@@ -226,8 +223,8 @@ namespace ElviLin
         /// </summary>
         private static char[][] GetAnyMinimalSet(char[][] sets, string colorcondition)
         {
-            string prev = SimplifyEquation(colorcondition);
-            string[] outCut = prev.TrimEnd(')').TrimStart('(').Split('#');
+            string simplifiedCondition = SimplifyEquation(colorcondition);
+            string[] outCut = simplifiedCondition.TrimEnd(')').TrimStart('(').Split('#');
             checked
             {
                 int minLen = outCut.Min(x => x.Length);
