@@ -32,15 +32,15 @@ namespace ElviLin
         /// </summary>
         public static Color GetRandomColor(int i)
         {
-            Color color1 = ColorExtension.GetColor(i);
-            byte red = (byte)ColorExtension.random.Next((int)byte.MaxValue + 1);
-            byte green = (byte)ColorExtension.random.Next((int)byte.MaxValue + 1);
-            byte blue = (byte)ColorExtension.random.Next((int)byte.MaxValue + 1);
+            Color baseColor = ColorExtension.GetColor(i);
+            byte red = (byte)ColorExtension.random.Next(byte.MaxValue + 1);
+            byte green = (byte)ColorExtension.random.Next(byte.MaxValue + 1);
+            byte blue = (byte)ColorExtension.random.Next(byte.MaxValue + 1);
             // The shift binds looser than the addition, so this is (red + R) / 2; for example 200
             // and 100 give 150, which always fits a byte.
-            byte mixedRed = (byte)((int)red + (int)color1.R >> 1);
-            byte mixedGreen = (byte)((int)green + (int)color1.G >> 1);
-            byte mixedBlue = (byte)((int)blue + (int)color1.B >> 1);
+            byte mixedRed = (byte)(red + baseColor.R >> 1);
+            byte mixedGreen = (byte)(green + baseColor.G >> 1);
+            byte mixedBlue = (byte)(blue + baseColor.B >> 1);
             return Color.FromRgb(mixedRed, mixedGreen, mixedBlue);
         }
 
@@ -79,7 +79,7 @@ namespace ElviLin
                 ++bit;
             }
             while (bit <= 7);
-            return result >> 1 & (int)byte.MaxValue;
+            return result >> 1 & byte.MaxValue;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace ElviLin
         {
             // Math.Pow can land just under an exact cube root, so root may come out one lower than
             // expected for a perfect cube.
-            int root = (int)Math.Pow((double)index, 1.0 / 3.0);
+            int root = (int)Math.Pow(index, 1.0 / 3.0);
             index -= root * root * root;
             int[] pattern = new int[3];
             int k = 0;
@@ -115,8 +115,7 @@ namespace ElviLin
             {
                 int offset = step - root;
                 pattern[position] = offset / root;
-                int next = position + 1;
-                pattern[next % 3] = offset % root;
+                pattern[(position + 1) % 3] = offset % root;
                 return pattern;
             }
         }
