@@ -58,15 +58,15 @@ namespace ElviLin
                 int index;
                 for (index = 0; index <= graph.Length - 1; ++index)
                 {
-                    array[index] = new bool[graph.Length + range - 1 + 1];
-                    for (int i2 = 0; i2 <= graph.Length - 1; ++i2)
+                    array[index] = new bool[graph.Length + range];
+                    for (int j = 0; j <= graph.Length - 1; ++j)
                     {
-                        array[index][i2] = graph[index][i2];
+                        array[index][j] = graph[index][j];
                     }
                 }
                 for (index = graph.Length; index <= graph.Length + range - 1; ++index)
                 {
-                    array[index] = new bool[graph.Length + range - 1 + 1];
+                    array[index] = new bool[graph.Length + range];
                 }
                 // Only the last new vertex gets its diagonal set; with range above 1 the others
                 // stay false.
