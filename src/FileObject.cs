@@ -21,7 +21,7 @@ namespace ElviLin
         private byte[][] colors;
 
         private List<int> unusednum;
-        private static string CurrentFolder {get;set;}
+        private static string CurrentFile {get;set;}
         #region Properties
 
         public List<NodeInfo> List
@@ -62,17 +62,16 @@ namespace ElviLin
         public static FileObject GetObjFromFile()
         {
             FileObject obj = null;
-            System.Windows.Forms.OpenFileDialog saveFileDialog = new System.Windows.Forms.OpenFileDialog();
-            saveFileDialog.Filter = "coloring graphs files|*.chr";
-            var res = saveFileDialog.ShowDialog();
+            System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            openFileDialog.Filter = "coloring graphs files|*.chr";
+            var res = openFileDialog.ShowDialog();
             if (res == System.Windows.Forms.DialogResult.OK)
             {
-                // CurrentFolder keeps the full file path, not only the folder.
-                CurrentFolder = saveFileDialog.FileName;
+                CurrentFile = openFileDialog.FileName;
 
-                using (var sr = new BinaryReader(File.Open(CurrentFolder, FileMode.Open, FileAccess.Read, FileShare.Read)))
+                using (var sr = new BinaryReader(File.Open(CurrentFile, FileMode.Open, FileAccess.Read, FileShare.Read)))
                 {
-                    System.Console.WriteLine(CurrentFolder);
+                    System.Console.WriteLine(CurrentFile);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     // The binder restricts which types the file may create during deserialization.
                     bf.Binder = new FileObjectBinder();
@@ -93,8 +92,8 @@ namespace ElviLin
             var res = saveFileDialog.ShowDialog();
             if (res == System.Windows.Forms.DialogResult.OK)
             {
-                CurrentFolder = saveFileDialog.FileName;
-                using (BinaryWriter bw = new BinaryWriter(File.Open(CurrentFolder, FileMode.Create)))
+                CurrentFile = saveFileDialog.FileName;
+                using (BinaryWriter bw = new BinaryWriter(File.Open(CurrentFile, FileMode.Create)))
                 {
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                     bf.Serialize(bw.BaseStream, obj);
