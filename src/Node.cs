@@ -99,28 +99,28 @@ namespace ElviLin
         public Point NearestOnCircle(Point hit)
         {
             Vector vec = hit - center;
-            double A, B, C, X, Y, a, b, c, cDistObject = 0;
+            double A, B, C, X, Y, a, b, c, numerator = 0;
             double x0 = center.X, y0 = center.Y, r = this.radius;
             PointExtension.LineEquation(center, vec, out A, out B, out C);
 
-            cDistObject = B * B * x0 - A * C - A * B * y0;
+            numerator = B * B * x0 - A * C - A * B * y0;
             // Math.Abs keeps the square root real when rounding makes the discriminant slightly
             // negative.
             Y = B * Math.Sqrt(Math.Abs(-A * A * x0 * x0 + A * A * r * r - 2 * A * B * x0 * y0 - 2 * A * C * x0 - B * B * y0 * y0 + B * B * r * r - 2 * B * C * y0 - C * C));
             double norm = Math.Sqrt(A * A + B * B);
 
-            a = (cDistObject + Y) / norm;
-            c = (cDistObject - Y) / norm;
+            a = (numerator + Y) / norm;
+            c = (numerator - Y) / norm;
 
-            cDistObject = A * A * y0 - B * C - A * B * x0;
+            numerator = A * A * y0 - B * C - A * B * x0;
             X = A * Math.Sqrt(Math.Abs(-A * A * x0 * x0 + A * A * r * r - 2 * A * B * x0 * y0 - 2 * A * C * x0 - B * B * y0 * y0 + B * B * r * r - 2 * B * C * y0 - C * C));
 
-            b = (cDistObject + X) / norm;
+            b = (numerator + X) / norm;
             // The variable is reused to hold the second point's Y.
-            cDistObject = (cDistObject - X) / norm;
+            numerator = (numerator - X) / norm;
 
             Point o1 = new Point(a, b);
-            Point o2 = new Point(c, cDistObject);
+            Point o2 = new Point(c, numerator);
 
             if(o1.Distance(hit) < o2.Distance(hit))
                 return o1;
