@@ -585,14 +585,14 @@ namespace ElviLin
             for (int i = 0; i < this.nodes.Count; i++)
             {
                 NodeInfo infnode = new NodeInfo();
-                byte[] a = null;
+                byte[] colorBytes = null;
                 if ((infnode.Hascolor = this.nodes[i].Hascolor) == true)
                 {
                     // Only RGB is stored, so alpha is not kept in the file.
-                    a = new byte[3] { this.nodes[i].Color.R, this.nodes[i].Color.G, this.nodes[i].Color.B };
+                    colorBytes = new byte[3] { this.nodes[i].Color.R, this.nodes[i].Color.G, this.nodes[i].Color.B };
                 }
 
-                infnode.Color = a;
+                infnode.Color = colorBytes;
                 infnode.Text = this.nodes[i].Text.Text;
                 infnode.GraphIndex = this.nodes[i].GraphIndex;
                 infnode.Center = this.nodes[i].Center;
